@@ -12,6 +12,7 @@ using UnityEngine;
 public static class Program {
 	private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
 		{ "MainScreen", MainScreenScene },
+		{ "CopterWash", CopterWashScene },
 		{ "Gameover", GameoverScene },
 	};
 
@@ -151,10 +152,85 @@ public static class Program {
 		return script;
 	}
 
+	/// <summary>
+	/// Takes an object out of the scene to serve as a prefab.
+	/// </summary>
+	private static GameObject Prefab (GameObject thing) {
+		Engine.objects.Remove (thing);
+		return thing;
+	}
+
+	/// <summary>
+	/// A tool prefab about one unit, with its script.
+	/// </summary>
+	private static GameObject Tool<T> (string name, float x, float y) where T : MonoBehaviour, new() {
+		GameObject tool = Prefab (Make (name, x, y, 1, 1));
+		tool.AddComponent<T> ();
+		return tool;
+	}
+
+	private static Sprite Art (string name) {
+		return new Sprite { name = name };
+	}
+
+	/// <summary>
+	/// The vehicle, over the middle of the screen, with no collider.
+	/// </summary>
+	private static void Vehicle () {
+		Make ("Copter", 0, 0, 4, 2, true, false).GetComponent<SpriteRenderer> ().sprite = Art ("copter");
+	}
+
+	/// <summary>
+	/// The hidden Next button, bottom right, with its script and click sound.
+	/// </summary>
+	private static void Next (bool collider) {
+		GameObject next = Make ("btnNext", 4.2f, -2.2f, 1, 1, false);
+		next.collider2D.enabled = collider;
+		next.AddComponent<btnNext> ();
+		next.AddComponent<AudioSource> ();
+	}
+
 	private static void MainScreenScene () {
 		Holder<MainScreen> ("MainScreen", 1);
 		Make ("btnPlay", 0, -1.5f, 2, 1);
 		Make ("play-pressed", 0, -1.5f, 2, 1, false, false);
+	}
+
+	private static void CopterWashScene () {
+		Washroom room = Holder<Washroom> ("Washroom", 2);
+		room.Bus_sprite = Art ("bus");
+		room.firework = Prefab (Make ("firework", 0, 0, 1, 1, true, false));
+		GameObject shampoo = Tool<Shampoo> ("shampoo", 0, 0);
+		shampoo.GetComponent<Shampoo> ().bubble = Prefab (Make ("bubble", 0, 0, 0.3f, 0.3f, true, false));
+		shampoo.AddComponent<Rigidbody2D> ().gravityScale = 0;
+		GameObject drop = Prefab (Make ("drop", 0, 0, 0.2f, 0.2f));
+		drop.AddComponent<selfDestruct> ();
+		drop.AddComponent<Rigidbody2D> ();
+		GameObject shower = Tool<Shower> ("shower", 0, 2.3f);
+		shower.GetComponent<Shower> ().drop = drop;
+		shower.AddComponent<AudioSource> ();
+		room.controls = new[] { Tool<TyreDuster> ("duster", 0, 0), Tool<Spong> ("sponge", 0, 0), shampoo, shower, Tool<Tissue> ("towel", 0, 0) };
+		Vehicle ();
+		for (int stage = 1; stage <= 10; stage++) {
+				Make ("" + stage, 0, 0, 4, 2, false, stage == 1);
+		}
+		Make ("mud", 0, 0, 4, 2, true, false);
+		Make ("water", 0, 0, 4, 2, false);
+		Make ("tdirt1", -1.5f, -1, 0.6f, 0.6f).tag = "tdirt";
+		Make ("tdirt2", 1.5f, -1, 0.6f, 0.6f).tag = "tdirt";
+		string[] buttons = { "btn-blower", "bloweranim", "btn-soap", "soapAnim", "btn-shower", "showerAnim", "btn-towel", "towelAnim" };
+		for (int i = 0; i < buttons.Length; i += 2) {
+				Make (buttons [i], -4.2f, 2.2f - 1.3f * i / 2, 1, 1);
+				Make (buttons [i + 1], -4.2f, 2.2f - 1.3f * i / 2, 1, 1, i == 0, false);
+		}
+		Make ("btnSpongAnim", 4.2f, 0.9f, 1, 1, false);
+		Make ("shampoo-pos", 0, 2.2f, 1, 0.6f);
+		Make ("drop_pos", 0, 1.3f, 0.2f, 0.2f, true, false);
+		for (int spout = 1; spout <= 19; spout++) {
+				Make ("drop-pos" + spout, -1.8f + 0.2f * (spout - 1), 1.6f, 0.2f, 0.2f, true, false);
+		}
+		Make ("dropfall-pos", 0, -2.7f, 5, 0.6f);
+		Next (false);
 	}
 
 	private static void GameoverScene () {

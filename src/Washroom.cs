@@ -59,10 +59,14 @@ public class Washroom : MonoBehaviour {
 						selectionSound.Play ();
 						Destroy (hit.transform.gameObject);
 						GameObject.Find ("soapAnim").renderer.enabled=false;
-						// controls[1] is skipped; the sponge is started by the soap, not by a
-						// button here.
 						Instantiate (controls[2],hit.transform.position,Quaternion.identity);
 						intControl=2;
+					}
+					else if(hit.transform.name.Equals("btnSpongAnim") && intControl==2)
+					{
+						selectionSound.Play ();
+						Destroy (hit.transform.gameObject);
+						Instantiate (controls[1],hit.transform.position,Quaternion.identity);
 					}
 					else if(hit.transform.name.Equals("btn-shower") && intControl==2)
 					{

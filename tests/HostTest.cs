@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior (DisableTestParallelization = true)]
@@ -29,5 +30,16 @@ public abstract class HostTest {
 
 	protected static bool Shown (string name) {
 		return GameObject.Find (name).renderer.enabled;
+	}
+
+	protected static int Count (string name) {
+		return Engine.objects.Count (go => go.name == name);
+	}
+
+	/// <summary>
+	/// Moves the pointer, and the tool that follows it, onto the thing and off it again, that many times.
+	/// </summary>
+	protected static string[] Rub (string thing, string off, int times) {
+		return Enumerable.Repeat (new[] { "move " + thing, "move " + off }, times).SelectMany (pair => pair).ToArray ();
 	}
 }
