@@ -13,6 +13,8 @@ public static class Program {
 	private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
 		{ "MainScreen", MainScreenScene },
 		{ "CopterWash", CopterWashScene },
+		{ "CopterShine", CopterShineScene },
+		{ "CopterLogo", CopterLogoScene },
 		{ "Gameover", GameoverScene },
 	};
 
@@ -231,6 +233,29 @@ public static class Program {
 		}
 		Make ("dropfall-pos", 0, -2.7f, 5, 0.6f);
 		Next (false);
+	}
+
+	private static void CopterShineScene () {
+		Shineroom room = Holder<Shineroom> ("Shineroom", 0);
+		room.Bus_sprite = Art ("bus");
+		room.firework = Prefab (Make ("firework", 0, 0, 1, 1, true, false));
+		room.shiner = Tool<Shiner> ("Shiner", 0, 0);
+		room.shiner.AddComponent<AudioSource> ();
+		Vehicle ();
+		Make ("btnShiner", -4.2f, 0, 1, 1);
+		for (int star = 1; star <= 4; star++) {
+				Make ("star" + star, star % 2 == 1 ? -1.5f : 1.5f, star <= 2 ? 0.6f : -0.6f, 0.4f, 0.4f, false).tag = "star";
+		}
+		Next (true);
+	}
+
+	private static void CopterLogoScene () {
+		Holder<Logoroom> ("Logoroom", 1).Bus_sprite = Art ("bus");
+		Vehicle ();
+		for (int logo = 1; logo <= 6; logo++) {
+				Make ("logo" + logo, -3.5f + 1.4f * (logo - 1), 2.2f, 1, 1);
+		}
+		Next (true);
 	}
 
 	private static void GameoverScene () {
