@@ -12,6 +12,7 @@ using UnityEngine;
 public static class Program {
 	private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
 		{ "MainScreen", MainScreenScene },
+		{ "CopterSelection", CopterSelectionScene },
 		{ "CopterWash", CopterWashScene },
 		{ "CopterShine", CopterShineScene },
 		{ "CopterLogo", CopterLogoScene },
@@ -196,6 +197,12 @@ public static class Program {
 		Holder<MainScreen> ("MainScreen", 1);
 		Make ("btnPlay", 0, -1.5f, 2, 1);
 		Make ("play-pressed", 0, -1.5f, 2, 1, false, false);
+	}
+
+	private static void CopterSelectionScene () {
+		Holder<Selectionroom> ("Selectionroom", 1);
+		Make ("Copter1", -2.5f, 0, 4, 2).GetComponent<SpriteRenderer> ().sprite = Art ("copter");
+		Make ("Copter2", 2.5f, 0, 4, 2).GetComponent<SpriteRenderer> ().sprite = Art ("bus");
 	}
 
 	private static void CopterWashScene () {

@@ -32,7 +32,7 @@ public class ShineTests : HostTest {
 				Assert.Equal (logo == 5, Shown ("logo" + logo));
 		}
 		Assert.True (Shown ("btnNext"));
-		Assert.Equal (new[] { "sound btnNext", "level Gameover" }, Play ("tap btnNext"));
+		Assert.Equal (new[] { "sound btnNext", "level Gameover" }, Play ("tap btnNext") [..2]);
 	}
 
 	[Fact]

@@ -24,7 +24,8 @@ namespace UnityEngine {
 		private static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)> ();
 
 		/// <summary>
-		/// Empties the scene and builds the named one, as Application.LoadLevel does at the end of a frame.
+		/// Empties the scene, builds the named one and starts its scripts, as Application.LoadLevel
+		/// does at the end of a frame.
 		/// </summary>
 		public static void Load (string level) {
 				objects.Clear ();
@@ -33,6 +34,9 @@ namespace UnityEngine {
 				nextLevel = null;
 				Console.WriteLine ("level " + level);
 				builder (level);
+				foreach (GameObject go in objects.ToArray ()) {
+						Send (go, "Start");
+				}
 		}
 
 		/// <summary>
