@@ -10,7 +10,7 @@ public class TitleTests : HostTest {
 
 		string[] output = Play ("tap btnPlay");
 		Assert.True (pressed.renderer.enabled);
-		Assert.Equal (new[] { "sound MainScreen", "level CopterSelection" }, output [..2]);
+		Assert.Equal (new[] { "sound MainScreen", "level CopterSelection" }, output);
 	}
 
 	[Fact]
