@@ -61,7 +61,6 @@ namespace UnityEngine {
 						objects.Remove (go);
 				}
 				doomed.Clear ();
-				Input.pressed = false;
 				if (nextLevel != null) {
 						Load (nextLevel);
 				}
