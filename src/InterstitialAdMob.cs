@@ -32,6 +32,11 @@ public class InterstitialAdMob : MonoBehaviour {
 						}
 				}
 
+				// Releases the interstitial and its event handlers when the scene is left.
+				void OnDestroy () {
+						interstitial.Destroy ();
+				}
+
 				private void RequestInterstitial()
 				{
 						string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";

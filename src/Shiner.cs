@@ -35,8 +35,10 @@ public class Shiner : MonoBehaviour {
 		void Update () {
 
 				if (drag == 1) {
-						// Play is called every frame while dragging.
-						audio.Play();
+						// Started again only once the clip has ended, not every frame.
+						if (!audio.isPlaying) {
+								audio.Play();
+						}
 						Vector3 targetPos = cam.ScreenToWorldPoint (Input.mousePosition);
 						Vector3 cameraMin = new Vector3 (targetPos.x, targetPos.y, 0.0f);
 			

@@ -53,10 +53,8 @@ public class Shineroom : MonoBehaviour {
 							// Depth of half the far clip plane places the firework in front of the
 							// camera at a random screen point.
 							Vector3 firePos = Camera.main.ScreenToWorldPoint (new Vector3(Random.Range(0,Screen.width),Random.Range(0,Screen.height),Camera.main.farClipPlane/2));
-							Instantiate(firework,firePos,Quaternion.identity);
-							// Sets the layer on the prefab asset, so it applies to the next
-							// firework spawned, not the one just made.
-							firework.renderer.sortingLayerName="controls";
+							GameObject fire = (GameObject)Instantiate(firework,firePos,Quaternion.identity);
+							fire.renderer.sortingLayerName="controls";
 							fireworktime=0;
 					}
 			}

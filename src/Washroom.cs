@@ -108,8 +108,8 @@ public class Washroom : MonoBehaviour {
 						}
 
 						Vector3 firePos = Camera.main.ScreenToWorldPoint (new Vector3(Random.Range(0,Screen.width),Random.Range(0,Screen.height),Camera.main.farClipPlane/2));
-						Instantiate(firework,firePos,Quaternion.identity);
-						firework.renderer.sortingLayerName="controls";
+						GameObject fire = (GameObject)Instantiate(firework,firePos,Quaternion.identity);
+						fire.renderer.sortingLayerName="controls";
 						fireworktime=0;
 				}
 		}

@@ -47,6 +47,13 @@ namespace GoogleMobileAds.Api {
 		}
 
 		/// <summary>
+		/// Drops the ad; it is no longer loaded.
+		/// </summary>
+		public void Destroy () {
+				loaded = false;
+		}
+
+		/// <summary>
 		/// Raises AdOpened.
 		/// </summary>
 		public void Show () {

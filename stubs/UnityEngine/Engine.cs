@@ -24,10 +24,13 @@ namespace UnityEngine {
 		private static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)> ();
 
 		/// <summary>
-		/// Empties the scene, builds the named one and starts its scripts, as Application.LoadLevel
-		/// does at the end of a frame.
+		/// Empties the scene, with OnDestroy to its scripts, builds the named one and starts its
+		/// scripts, as Application.LoadLevel does at the end of a frame.
 		/// </summary>
 		public static void Load (string level) {
+				foreach (GameObject go in objects.ToArray ()) {
+						Send (go, "OnDestroy");
+				}
 				objects.Clear ();
 				doomed.Clear ();
 				touching.Clear ();
@@ -41,8 +44,8 @@ namespace UnityEngine {
 
 		/// <summary>
 		/// Runs one frame of Time.deltaTime, with mouse button 0 pressed in it or not: Start where
-		/// it has not run, FixedUpdate, gravity and triggers, Update, then the destroys and the
-		/// level load asked for in the frame.
+		/// it has not run, FixedUpdate, gravity and triggers, Update, then the destroys (with
+		/// OnDestroy) and the level load asked for in the frame.
 		/// </summary>
 		public static void Frame (bool pressed) {
 				Input.pressed = pressed;
@@ -58,6 +61,7 @@ namespace UnityEngine {
 						Send (go, "Update");
 				}
 				foreach (GameObject go in doomed) {
+						Send (go, "OnDestroy");
 						objects.Remove (go);
 				}
 				doomed.Clear ();
