@@ -32,7 +32,7 @@ public class InterstitialAdMob : MonoBehaviour {
 						}
 				}
 
-				// Releases the interstitial and its event handlers when the scene is left.
+				// Releases the interstitial when this object is destroyed or the scene is left.
 				void OnDestroy () {
 						interstitial.Destroy ();
 				}
