@@ -22,26 +22,26 @@ public class Shower : MonoBehaviour {
 				drop_pos = 1;
 
 				Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-				Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+				Vector3 worldCorner = cam.ScreenToWorldPoint (upperCorner);
 		
 				float objectWidth = renderer.bounds.extents.x;
 				float objectHeight = renderer.bounds.extents.y;
 		
-				maxWidth = targetWidth.x - objectWidth;
-				maxHeight = targetWidth.y - objectHeight;
+				maxWidth = worldCorner.x - objectWidth;
+				maxHeight = worldCorner.y - objectHeight;
 		}
 	
 	// Update is called once per frame
 		void Update () {
 				if (drag == 1) {
 						Vector3 targetPos = cam.ScreenToWorldPoint (Input.mousePosition);
-						Vector3 cameraMin = new Vector3 (targetPos.x, targetPos.y, 0.0f);
+						Vector3 destination = new Vector3 (targetPos.x, targetPos.y, 0.0f);
 			
-						float clampWidth = Mathf.Clamp (cameraMin.x, -maxWidth, maxWidth);
-						float clampHeight = Mathf.Clamp (cameraMin.y, -maxHeight, maxHeight);
-						cameraMin = new Vector3 (clampWidth, clampHeight, cameraMin.z);
+						float clampWidth = Mathf.Clamp (destination.x, -maxWidth, maxWidth);
+						float clampHeight = Mathf.Clamp (destination.y, -maxHeight, maxHeight);
+						destination = new Vector3 (clampWidth, clampHeight, destination.z);
 			
-						transform.position = Vector3.MoveTowards (transform.position, cameraMin, Time.deltaTime * 30);
+						transform.position = Vector3.MoveTowards (transform.position, destination, Time.deltaTime * 30);
 				}
 
 				// Random.Range with ints excludes the upper bound, so spouts drop-pos1 to
