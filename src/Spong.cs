@@ -51,8 +51,7 @@ public class Spong : MonoBehaviour {
 					// step and clears the mud.
 					if (Jhag < 11) {
 							GameObject.Find ("" + Jhag).renderer.enabled = true;
-							int intJhag=Jhag-1;
-							GameObject.Find (""+intJhag).renderer.enabled=false;
+							GameObject.Find (""+(Jhag-1)).renderer.enabled=false;
 							Jhag++;
 					} else {
 							 Destroy (transform.gameObject);

@@ -19,8 +19,7 @@ public class selfDestruct : MonoBehaviour {
 				}
 				if(col.transform.name.Equals("1"))
 				{
-						int intCount=PlayerPrefs.GetInt("drops")+1;
-						PlayerPrefs.SetInt("drops",intCount);
+						PlayerPrefs.SetInt("drops",PlayerPrefs.GetInt("drops")+1);
 						// Stops at stage 1, whose visibility ends the shower; from 10 that takes
 						// 270 hits.
 						if(PlayerPrefs.GetInt("drops")==30 && PlayerPrefs.GetInt("Jhag")>1)
