@@ -47,7 +47,7 @@ public class InterstitialAdMob : MonoBehaviour {
 						// Register for ad events.
 						interstitial.AdLoaded += HandleInterstitialLoaded;
 						// Only the Interstitial handlers are subscribed; the HandleAd* methods
-						// above are not attached to any event here.
+						// below are not attached to any event here.
 						interstitial.AdFailedToLoad += HandleInterstitialFailedToLoad;
 						interstitial.AdOpened += HandleInterstitialOpened;
 						interstitial.AdClosing += HandleInterstitialClosing;
