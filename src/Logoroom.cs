@@ -33,20 +33,20 @@ public class Logoroom : MonoBehaviour {
 						// The collider name must end in a digit 1 to 6; for example "logo3" stores
 						// "3".
 						PlayerPrefs.SetString("Logo",colliderName.Substring(colliderName.Length-1));
-						for(int intControl=1;intControl<7;intControl++)
+						for(int intLogo=1;intLogo<7;intLogo++)
 						{
 							// int.Parse throws if the tapped object's name does not end in a
 							// digit, so every clickable object besides btnNext must follow that
 							// naming.
-							if(intControl==int.Parse(colliderName.Substring(colliderName.Length-1)))
+							if(intLogo==int.Parse(colliderName.Substring(colliderName.Length-1)))
 							{
 								// Exactly one of logo1 to logo6 is shown; all six must exist in
 								// the scene or Find returns null.
-								GameObject.Find ("logo"+intControl).renderer.enabled=true;
+								GameObject.Find ("logo"+intLogo).renderer.enabled=true;
 							}
 							else
 							{
-								GameObject.Find ("logo"+intControl).renderer.enabled=false;
+								GameObject.Find ("logo"+intLogo).renderer.enabled=false;
 							}
 						}
 						
